@@ -744,6 +744,8 @@ namespace Quran_Elvitro_In_PPT
             SlideInsertAyah.SisipkanHurufIsyaratDenganFont();
         }
 
+        public void OnMushafIsyaratClick(IRibbonControl control) => new FormMushafIsyarat().Show();
+
         /// <summary>
         /// Opens the About window modally and shows any exception it throws as a message.
         /// </summary>

@@ -349,7 +349,7 @@ namespace Quran_Elvitro_In_PPT
         }
     }
 
-    internal class TerjemahResult
+    public class AyatResult
     {
         public int Surah { get; set; }
         public string SurahName { get; set; }
