@@ -49,7 +49,7 @@ namespace Setup
             var chapters = JArray.Parse(File.ReadAllText(Path.Combine(source, "quran.json")));
             string dbPath = Path.Combine(dataFolder, "quran.elvitro");
             File.Delete(dbPath);
-            WriteDatabase(dbPath, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql")),
+            WriteDatabase(dbPath, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "schema.sql")),
                 "INSERT INTO namasurah (id, namalatin, namaarab, jumlahayat) VALUES (@p0, @p1, @p2, @p3)",
                 chapters.Select(c => new object[] { (int)c["id"], (string)c["transliteration"], (string)c["name"], (int)c["total_verses"] }),
                 "INSERT INTO quran (surah, ayat, teks, gundul) VALUES (@p0, @p1, @p2, @p3)",

@@ -29,6 +29,8 @@ namespace Quran_Elvitro_In_PPT
         /// </summary>
         private readonly string username = "YOUR_USERNAME";
         private readonly string password = "YOUR_PASSWORD";
+        /// <summary>The translation server's base address; the QURAN_ELVITRO_SERVER setting overrides it.</summary>
+        private readonly string serverUrl = Environment.GetEnvironmentVariable("QURAN_ELVITRO_SERVER") ?? "https://translations.example";
         private readonly string appFolder;
         /// <summary>
         /// Set once in the constructor; it is the root for bahasa.json, log_terjemah.txt and the
@@ -56,7 +58,7 @@ namespace Quran_Elvitro_In_PPT
         /// </summary>
         private Dictionary<string, BahasaInfo> AmbilBahasaDariServer()
         {
-            string url = $"https://translations.example/tarajim/list_bahasa.json";
+            string url = $"{serverUrl}/tarajim/list_bahasa.json";
             var webClient = new WebClient();
             webClient.Credentials = new NetworkCredential(username, password);
 
@@ -263,7 +265,7 @@ namespace Quran_Elvitro_In_PPT
             {
                 string kode = item.Tag.ToString();
                 string nama = item.Text;
-                string url = $"https://translations.example/tarajim/pilihan/{kode}.ayt";
+                string url = $"{serverUrl}/tarajim/pilihan/{kode}.ayt";
                 // This is the same dataFolder\terjemahan\<code>.ayt path that the verify, cleanup
                 // and delete code check for.
                 string tempPath = Path.Combine(dataFolder, "terjemahan", $"{kode}.ayt");

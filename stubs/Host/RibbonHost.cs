@@ -103,7 +103,7 @@ namespace PowerPointHost
         public void Press(string id)
         {
             if (controls[id] is CheckBox check) check.Checked = !check.Checked;
-            else ((Button)controls[id]).PerformClick();
+            else UserAction(id, "onAction");
         }
 
         /// <summary>Types or picks text in a combo box and hands it to onChange, as a user would.</summary>
