@@ -77,9 +77,10 @@ namespace Setup
             Console.WriteLine($"Data written to {dataFolder} and {serverFolder}.");
         }
 
-        /// <summary>The verse text with the marks that the search ignores taken out.</summary>
+        /// <summary>The verse text with the marks that the search ignores taken out (alef wasla becomes a plain alef, as FormKeyboard types it).</summary>
         private static string Gundul(string teks) => new string(teks.Where(ch =>
-            !(ch >= 0x064B && ch <= 0x065F) && ch != 0x0670 && !(ch >= 0x06D6 && ch <= 0x06ED) && ch != 0x0640).ToArray());
+            !(ch >= 0x064B && ch <= 0x065F) && ch != 0x0670 && !(ch >= 0x06D6 && ch <= 0x06ED) && ch != 0x0640)
+            .Select(ch => ch == '\u0671' ? '\u0627' : ch).ToArray());
 
         /// <summary>A translation file: one table named after the language, as LocalDBService reads it.</summary>
         private static void WriteTranslation(string jsonPath, string aytPath, string table)

@@ -81,7 +81,7 @@ public class JobTests
         var pane = (QuranDisplayPane)Globals.ThisAddIn.myDisplayPane.Control;
         Ui.Run(() => s.Host.Press("TglDisplayQuran"));
         Assert.True(Globals.ThisAddIn.myDisplayPane.Visible);
-        Assert.Contains("2. الْحَمْدُ لِلَّهِ رَبِّ الْعَالَمِينَ\nSegala puji bagi Allah", pane.DisplayedText);
+        Assert.Contains("2. ٱلْحَمْدُ لِلَّهِ رَبِّ الْعَالَمِينَ\nSegala puji bagi Allah", pane.DisplayedText);
 
         Ui.Run(() => Ui.Get<ComboBox>(pane, "comboSurah").SelectedIndex = 1);
         Assert.Equal("2. Al-Baqarah (5)", s.Text("ComboBoxSurah"));

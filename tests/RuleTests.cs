@@ -52,9 +52,9 @@ public class RuleTests
             s.Host.Press("BtnSisipAyat");
         });
         var boxes = s.Slide.Shapes.Select(b => b.TextFrame.TextRange.Text).ToList();
-        Assert.Equal("الْحَمْدُ لِلَّهِ رَبِّ الْعَالَمِينَ", boxes[0].Split('\n')[1]);
+        Assert.Equal("ٱلْحَمْدُ لِلَّهِ رَبِّ الْعَالَمِينَ", boxes[0].Split('\n')[1]);
         Assert.StartsWith("Dengan nama Allah", boxes[1]);
-        Assert.EndsWith("الْحَمْدُ لِلَّهِ رَبِّ الْعَالَمِينَ (الفاتحة:۲)", boxes[2]);
+        Assert.EndsWith("ٱلْحَمْدُ لِلَّهِ رَبِّ الْعَالَمِينَ (الفاتحة:۲)", boxes[2]);
         Assert.Equal(new[] { "QS. Al-Fatihah/1", "1. Dengan nama Allah" }, boxes[3].Split('\n').Take(2));
     }
 
