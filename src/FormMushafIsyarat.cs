@@ -241,9 +241,25 @@ namespace Quran_Elvitro_In_PPT
             }
         }
 
+        /// <summary>
+        /// Puts the letter now shown in lblChar on the active slide as one text box in the sign
+        /// font, the way SlideInsertAyah adds its boxes.
+        /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            MessageBox.Show("Not implemented yet.");
+            if (Globals.ThisAddIn.Application.Presentations.Count == 0 || Globals.ThisAddIn.Application.ActivePresentation == null)
+            {
+                MessageBox.Show("Tidak ada presentasi aktif!");
+                return;
+            }
+            dynamic slide = Globals.ThisAddIn.Application.ActiveWindow?.View?.Slide;
+            if (slide == null) return;
+            dynamic shape = slide.Shapes.AddTextbox(
+               Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal,
+               100f, 100f, 220f, 250f);
+            shape.TextFrame.TextRange.Text = lblChar.Text;
+            shape.TextFrame.TextRange.Font.Size = 100;
+            shape.TextFrame.TextRange.Font.NameComplexScript = "LPMQ MSI ISYARAT";
         }
 
         private void PopulateHurufPanels()

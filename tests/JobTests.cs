@@ -238,6 +238,10 @@ public class JobTests
         });
         Assert.Equal("Ba Fathah", Ui.Get<Label>(form, "lblLatin").Text);
         Assert.Equal("بَ", Ui.Get<Label>(form, "lblArab").Text);
+        Ui.Run(() => Ui.Click(Ui.Get<Button>(form, "button1")));
+        var box = s.Slide.Shapes.Single().TextFrame.TextRange;
+        Assert.Equal("بَ", box.Text);
+        Assert.Equal("LPMQ MSI ISYARAT", box.Font.NameComplexScript);
         Ui.Run(() => form.Close());
     }
 
@@ -245,7 +249,6 @@ public class JobTests
     public void ReferencePdfOpensFoundFileAndReportsMissingOne()
     {
         var s = Ui.Run(() => new Started());
-        string pdfium = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pdfium.dll");
         string viewer = null;
         Ui.OnForm = f =>
         {
@@ -253,21 +256,28 @@ public class JobTests
             viewer = f.Controls.OfType<PdfiumViewer.PdfViewer>().Single().Controls[0].Text;
             f.Close();
         };
-        File.WriteAllText(pdfium, "");
+        // The add-in looks beside the runner, the app base here: the placeholder the build ships
+        // goes there while the test runs.
+        string pdfium = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pdfium.dll");
+        bool copied = !File.Exists(pdfium);
+        if (copied) File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Started).Assembly.Location), "pdfium.dll"), pdfium);
         try
         {
             Ui.Run(() => s.Host.Press("TandaTashih"));
             Ui.WaitFor(() => viewer != null);
+            File.Delete(Path.Combine(DataFixture.DataFolder, "pdf", "Ta'rif MSI.pdf"));
+            Ui.Run(() => s.Host.Press("DefinisiMSI"));
+            Ui.WaitFor(() => Ui.TakeMessages().Length == 1);
         }
         finally
         {
-            File.Delete(pdfium);
+            if (copied) File.Delete(pdfium);
         }
         Assert.Equal("STT2025DT318ID302LPMQ1932025.pdf (1 pages)", viewer);
-
-        File.Delete(Path.Combine(DataFixture.DataFolder, "pdf", "Ta'rif MSI.pdf"));
-        Ui.Run(() => s.Host.Press("DefinisiMSI"));
-        Assert.Equal("File tidak ditemukan!", Ui.TakeMessages().Single());
+        Assert.StartsWith("Gagal membuka file:", Ui.TakeMessages().Single());
+        File.Delete(Path.Combine(DataFixture.DataFolder, "pdf", "panduan_baca_mushaf_isyarat.pdf"));
+        Ui.Run(() => s.Host.Press("PanduanMushafIsyarat"));
+        Assert.Equal("File tidak ditemukan!", Ui.TakeMessages().Last());
     }
 
     [Fact]

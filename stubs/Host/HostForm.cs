@@ -22,6 +22,8 @@ namespace PowerPointHost
         private readonly Panel canvas = new Panel { Dock = DockStyle.Fill, BackColor = Color.DimGray };
         private readonly Panel paneArea = new Panel { Dock = DockStyle.Right, Width = 0 };
         private readonly Label status = new Label { Dock = DockStyle.Bottom, Height = 22 };
+        /// <summary>The active slide and box counts that the slide list last showed.</summary>
+        private string shown;
 
         public HostForm(Application application, RibbonHost ribbon)
         {
@@ -53,7 +55,15 @@ namespace PowerPointHost
             ribbon.Called += ShowSlides;
             ribbon.OnError = ex => status.Text = "Callback error: " + ex.Message;
             ShowSlides();
+            // A window the add-in left open (the sign-letter window) can add boxes after its
+            // callback returned: show the slides again when they changed.
+            EventHandler idle = (s, e) => { if (Outline() != shown) ShowSlides(); };
+            System.Windows.Forms.Application.Idle += idle;
+            FormClosed += (s, e) => System.Windows.Forms.Application.Idle -= idle;
         }
+
+        private string Outline() =>
+            $"{application.ActivePresentation.Window.View.Slide?.SlideIndex}:" + string.Join(",", application.ActivePresentation.Slides.Select(s => s.Shapes.Count));
 
         private void DockPanes()
         {
@@ -72,6 +82,7 @@ namespace PowerPointHost
         {
             var presentation = application.ActivePresentation;
             Slide active = presentation.Window.View.Slide;
+            shown = Outline();
             slideList.Items.Clear();
             foreach (Slide slide in presentation.Slides)
                 slideList.Items.Add($"{(slide == active ? "> " : "  ")}Slide {slide.SlideIndex} ({slide.Shapes.Count} boxes)");

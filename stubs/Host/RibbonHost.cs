@@ -40,7 +40,7 @@ namespace PowerPointHost
         public List<GroupBox> Groups { get; } = new List<GroupBox>();
         /// <summary>Raised after each callback that a user action started, so the host can show the slides again.</summary>
         public event Action Called;
-        /// <summary>Gets what a callback that a user action started throws; by default it is thrown on.</summary>
+        /// <summary>Gets what a callback that a user action started throws, after Called; by default it is thrown on.</summary>
         public Action<Exception> OnError { get; set; } = ex => throw ex;
 
         public Control this[string id] => controls[id];
@@ -57,6 +57,8 @@ namespace PowerPointHost
             if (onLoad != null)
                 Call(onLoad, this);
             Invalidate();
+            foreach (var box in Groups)
+                FitGroup(box);
         }
 
         public void Invalidate()
@@ -135,6 +137,14 @@ namespace PowerPointHost
             return box;
         }
 
+        /// <summary>Widens or narrows a group to the columns its controls take once laid out with their images.</summary>
+        private static void FitGroup(GroupBox box)
+        {
+            Control flow = box.Controls[0];
+            flow.PerformLayout();
+            box.Width += flow.Controls.Cast<Control>().Max(c => c.Right + c.Margin.Right) - flow.ClientSize.Width;
+        }
+
         private Control Build(XElement element)
         {
             string id = (string)element.Attribute("id");
@@ -164,15 +174,17 @@ namespace PowerPointHost
         private void UserAction(string id, string callback, params object[] args)
         {
             if (refreshing || Attr(elements[id], callback) is not string method) return;
+            Exception error = null;
             try
             {
                 Call(method, new[] { (object)new ControlRef(id) }.Concat(args).ToArray());
             }
             catch (Exception ex)
             {
-                OnError(ex);
+                error = ex;
             }
             Called?.Invoke();
+            if (error != null) OnError(error);
         }
 
         private object Call(string method, params object[] args)

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the PdfiumViewer package, which isn't served here. PdfDocument.Load checks that the
  * file is a PDF and counts its pages; PdfViewer shows the file name and page count instead of
- * rendering the pages.
+ * rendering the pages. The empty pdfium.dll beside this file stands for the package's native
+ * library: the build puts it beside the add-in, where the add-in looks for it before using the viewer.
  */
 using System;
 using System.IO;
@@ -37,7 +38,7 @@ namespace PdfiumViewer
 
     public class PdfViewer : UserControl
     {
-        private readonly Label label = new Label { Dock = DockStyle.Fill };
+        private readonly Label label = new Label { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
         private PdfDocument document;
 
         public PdfViewer()
