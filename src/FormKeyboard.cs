@@ -79,8 +79,10 @@ namespace Quran_Elvitro_In_PPT
                 BackColor = Color.AliceBlue,
                 Font = new System.Drawing.Font("LPMQ Isep Misbah", 16)
             };
-            Controls.Add(txtInput);
+            // Top-docked controls stack from the last one added, so the spacer goes in before the
+            // input box to land between it and the letters.
             Controls.Add(panelSpasi);
+            Controls.Add(txtInput);
 
             FlowLayoutPanel panelSpesialKeys = new FlowLayoutPanel
             {

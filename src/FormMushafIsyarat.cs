@@ -90,8 +90,11 @@ namespace Quran_Elvitro_In_PPT
             var hurufData = hurufList.FirstOrDefault(h => h.Arab == ch);
             // Update the label with the clicked character
             lblChar.Text = ch;
-            // Replaces the 66-point font set in InitializeComponent with 52 points on each click.
+            // Replaces the 66-point font set in InitializeComponent with 52 points on each click,
+            // and disposes the font it replaces.
+            var oldFont = lblChar.Font;
             lblChar.Font = new System.Drawing.Font("LPMQ MSI ISYARAT", 52f);
+            oldFont.Dispose();
             lblArab.Text = hurufData?.Arab == null ? "" : hurufData.Arab;
             lblLatin.Text = hurufData?.Huruf == null ? "" : hurufData.Huruf;
             lblDeskripsi.Text = hurufData?.Deskripsi == null ? "" : hurufData.Deskripsi;
@@ -188,7 +191,9 @@ namespace Quran_Elvitro_In_PPT
 
         private void PopulatePanelHarakat(string harakatName)
         {
-            // Cleared before the key check, so an unknown name leaves the panel empty.
+            // Cleared before the key check, so an unknown name leaves the panel empty; the old
+            // buttons and their fonts are disposed.
+            foreach (Control old in panelHurufBerharakat.Controls.Cast<Control>().ToList()) { var font = old.Font; old.Dispose(); font.Dispose(); }
             panelHurufBerharakat.Controls.Clear();
 
             // Holds 30 entries, without لا and ى, unlike the 32-entry list in PopulateHurufPanels.
@@ -264,6 +269,7 @@ namespace Quran_Elvitro_In_PPT
 
         private void PopulateHurufPanels()
         {
+            foreach (Control old in panelHurufDasar.Controls.Cast<Control>().ToList()) { var font = old.Font; old.Dispose(); font.Dispose(); }
             panelHurufDasar.Controls.Clear();
             string[] hurufDasar = { "ا","ب","ت","ث","ج","ح","خ","د","ذ","ر","ز",
                               "س","ش","ص","ض","ط","ظ","ع","غ","ف","ق","ك",

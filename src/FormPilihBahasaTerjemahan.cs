@@ -92,7 +92,7 @@ namespace Quran_Elvitro_In_PPT
 
         /// <summary>
         /// Static, so its handlers are shared by every instance of this form; the load handler
-        /// subscribes TampilkanError.
+        /// subscribes TampilkanError and closing the form removes it.
         /// </summary>
         public static event ErrorHandler OnError;
 
@@ -169,8 +169,10 @@ namespace Quran_Elvitro_In_PPT
         /// </summary>
         private async void FormPilihBahasaTerjemahan_Load(object sender, EventArgs e)
         {
-            // Routes failures raised inside AmbilBahasaDariServer to this form's title bar.
+            // Routes failures raised inside AmbilBahasaDariServer to this form's title bar, until
+            // the form is closed.
             OnError += TampilkanError;
+            FormClosed += (s, a) => OnError -= TampilkanError;
             panelLoading.Visible = true;
             panelLoading.BringToFront();
             MulaiAnimasiLabel(); // mulai animasi utama
@@ -195,6 +197,8 @@ namespace Quran_Elvitro_In_PPT
                     .ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
 
                 // 📌 Proses UI update harus di thread utama
+                // A form closed before the list arrived has no window left to update.
+                if (!IsHandleCreated) return;
                 this.Invoke((Action)(() =>
                 {
                     // Control changes must go through Invoke to reach the UI thread; BeginUpdate
@@ -308,7 +312,8 @@ namespace Quran_Elvitro_In_PPT
 
         /// <summary>
         /// Yields true only once the file is written. Every exception becomes a message box and
-        /// false; the last catch covers any other error, such as a file missing on the server.
+        /// false; a network or file failure is reported with its cause, and the last catch covers
+        /// any other error, such as a file missing on the server.
         /// </summary>
         private async Task<bool> DownloadFileTerjemahAsync(string url, string path, string nama)
         {
@@ -323,9 +328,9 @@ namespace Quran_Elvitro_In_PPT
                 return true;
             }
 
-            catch (HttpRequestException ex)
+            catch (WebException ex) when (ex.Status != WebExceptionStatus.ProtocolError)
             {
-                MessageBox.Show("Gagal mengunduh.\n" + ex.Message, "Kesalahan Jaringan", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("Gagal mengunduh.\n" + (ex.InnerException ?? ex).Message, "Kesalahan Jaringan", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
             catch (TaskCanceledException)

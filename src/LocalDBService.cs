@@ -50,13 +50,14 @@ namespace Quran_Elvitro_In_PPT
                 // file next.
                 using (System.IO.File.Create(_dbPath)) { }
 
-                var conn = GetConnection();
+                using var conn = GetConnection();
                 conn.Open();
-                var cmd = conn.CreateCommand();
+                using var cmd = conn.CreateCommand();
                 cmd.CommandText = @"
                 CREATE TABLE IF NOT EXISTS Surah (
                     Id INTEGER PRIMARY KEY,
                     Nama TEXT NOT NULL,
+                    NamaArab TEXT NOT NULL,
                     JumlahAyat INTEGER NOT NULL
                 )";
                 cmd.ExecuteNonQuery();
@@ -87,10 +88,10 @@ namespace Quran_Elvitro_In_PPT
         public List<Surah> GetSurahs()
         {
             List<Surah> list = new List<Surah>();
-            var conn = GetConnection(); conn.Open();
+            using var conn = GetConnection(); conn.Open();
             string sql = "SELECT id, namalatin, namaarab, jumlahayat FROM namasurah ORDER BY Id";
-            var cmd = new SQLiteCommand(sql, conn);
-            SQLiteDataReader reader = cmd.ExecuteReader();
+            using var cmd = new SQLiteCommand(sql, conn);
+            using SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
                 list.Add(new Surah
@@ -110,11 +111,11 @@ namespace Quran_Elvitro_In_PPT
         public List<(int id, string name, string namaArab, int jumlahAyat)> GetAllSurah()
         {
             var surahList = new List<(int id, string name, string namaArab, int jumlahAyat)>();
-            var conn = GetConnection(); conn.Open();
+            using var conn = GetConnection(); conn.Open();
 
-            var cmd = conn.CreateCommand();
+            using var cmd = conn.CreateCommand();
             cmd.CommandText = "SELECT id, namalatin, namaarab, jumlahayat FROM namasurah ORDER BY Id";
-            SQLiteDataReader reader = cmd.ExecuteReader();
+            using SQLiteDataReader reader = cmd.ExecuteReader();
 
             while (reader.Read())
             {
@@ -134,10 +135,10 @@ namespace Quran_Elvitro_In_PPT
         /// </summary>
         public string GetAyat(int surahId, int ayatFrom, int ayatTo, int formatAyat = 0)
         {
-            var conn = GetConnection();
+            using var conn = GetConnection();
             conn.Open();
 
-            var cmd = conn.CreateCommand();
+            using var cmd = conn.CreateCommand();
             cmd.CommandText = @"
                 SELECT q.ayat, q.teks, s.NamaArab
                 FROM quran q
@@ -147,7 +148,7 @@ namespace Quran_Elvitro_In_PPT
             cmd.Parameters.AddWithValue("@ayatId", ayatFrom);
             cmd.Parameters.AddWithValue("@ayatTo", ayatTo);
 
-            SQLiteDataReader reader = cmd.ExecuteReader();
+            using SQLiteDataReader reader = cmd.ExecuteReader();
             var sb = new StringBuilder();
             // Overwritten on every row, so it only holds the surah name of the last row read.
             string namaSurat = "";
@@ -182,8 +183,8 @@ namespace Quran_Elvitro_In_PPT
         /// </summary>
         public int GetJumlahAyatBySurah(int surahId)
         {
-            var conn = this.GetConnection();
-            var cmd = conn.CreateCommand();
+            using var conn = this.GetConnection();
+            using var cmd = conn.CreateCommand();
             conn.Open();
             cmd.CommandText = @"SELECT COUNT (*) FROM quran WHERE surah = @surahId";
             cmd.Parameters.AddWithValue("@surahId", surahId);
@@ -205,8 +206,8 @@ namespace Quran_Elvitro_In_PPT
             List<(string text, string text_fn)> terjemahan = new List<(string text, string text_fn)>();
 
             
-            var conn = new SQLiteConnection("Data Source=" + pathDb + ";Version=3;");
-            var cmd = conn.CreateCommand();
+            using var conn = new SQLiteConnection("Data Source=" + pathDb + ";Version=3;");
+            using var cmd = conn.CreateCommand();
             conn.Open();
             cmd.CommandText = @"
                 SELECT text, text_fn FROM " + QuoteIdentifier(bahasa) + @"
@@ -216,7 +217,7 @@ namespace Quran_Elvitro_In_PPT
             cmd.Parameters.AddWithValue("@ayaFrom", ayaFrom);
             cmd.Parameters.AddWithValue("@ayaTo", ayaTo);
 
-            SQLiteDataReader reader = cmd.ExecuteReader();
+            using SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
                 string text = reader["text"]?.ToString() ?? "";
@@ -235,8 +236,8 @@ namespace Quran_Elvitro_In_PPT
         {
             List<AyatResult> listResult = new List<AyatResult>();
 
-            var conn = GetConnection();
-            var cmd = conn.CreateCommand();
+            using var conn = GetConnection();
+            using var cmd = conn.CreateCommand();
             conn.Open();
 
             cmd.CommandText = @"
@@ -247,7 +248,7 @@ namespace Quran_Elvitro_In_PPT
 
             cmd.Parameters.AddWithValue("@keyWord", "%" + keyWord + "%");
 
-            SQLiteDataReader reader = cmd.ExecuteReader();
+            using SQLiteDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
                 AyatResult item = new AyatResult
@@ -365,10 +366,10 @@ namespace Quran_Elvitro_In_PPT
         /// </summary>
         public void SaveSurahList(List<(int Id, string Nama, string namaArab, int jumlahAyat)> surahList)
         {
-            var conn = GetConnection(); conn.Open();
-            var transaction = conn.BeginTransaction();
+            using var conn = GetConnection(); conn.Open();
+            using var transaction = conn.BeginTransaction();
 
-            var cmd = conn.CreateCommand();
+            using var cmd = conn.CreateCommand();
             cmd.CommandText = "INSERT OR REPLACE INTO Surah (id, nama, namaarab,jumlahayat) VALUES (@id, @nama, @namaarab,@jml)";
 
             foreach (var item in surahList)

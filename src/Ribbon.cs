@@ -689,7 +689,7 @@ namespace Quran_Elvitro_In_PPT
                 // the thread that created them.
                 try
                 {
-                    var pdfDocument = PdfDocument.Load(filePath); // Load PDF
+                    using var pdfDocument = PdfDocument.Load(filePath); // Load PDF
 
                     // Kembali ke UI thread untuk buat viewer
                     loadingForm.Invoke(new Action(() =>
@@ -705,7 +705,7 @@ namespace Quran_Elvitro_In_PPT
                             Document = pdfDocument
                         };
 
-                        var formPDF = new Form();
+                        using var formPDF = new Form();
                         formPDF.StartPosition = FormStartPosition.CenterScreen;
                         formPDF.TopMost = true;
                         formPDF.Width = 1200;

@@ -101,6 +101,7 @@ namespace Quran_Elvitro_In_PPT
                 LabelAyatTerjemah.Text = "Teks terjemah";
                 ListBoxFoundSurah.Items.Clear();
                 richTextBoxResult.Text = "";
+                RbTextTerjemah_MouseClick(sender, null);
             }
 
         }
@@ -114,13 +115,14 @@ namespace Quran_Elvitro_In_PPT
                 LabelAyatTerjemah.Text = "Teks ayat";
                 ListBoxFoundSurah.Items.Clear();
                 richTextBoxResult.Text = "";
+                RbTextAyat_MouseClick(sender, null);
             }
         }
 
         /// <summary>
-        /// The mouse click handlers run alongside CheckedChanged and reset the keyword and its text
-        /// direction. The Arabic keyboard button is re-enabled only here, not in
-        /// RbTextAyat_CheckedChanged.
+        /// The mouse click handlers reset the keyword and its text direction, and the Arabic one
+        /// re-enables the keyboard button; CheckedChanged calls them too, so a switch made with the
+        /// keyboard resets the same.
         /// </summary>
         private void RbTextAyat_MouseClick(object sender, MouseEventArgs e)
         {

@@ -132,6 +132,7 @@ namespace Quran_Elvitro_In_PPT
         public static void SisipkanTerjemahDenganFootnotePerAyat(string teksTerjemah, float x, float y, float width, float height, int fontSize)
         {
             dynamic slide = Globals.ThisAddIn.Application.ActiveWindow?.View?.Slide;
+            if (slide == null) return;
 
             dynamic shape = slide.Shapes.AddTextbox(
               MsoTextOrientation.msoTextOrientationHorizontal,
@@ -160,9 +161,9 @@ namespace Quran_Elvitro_In_PPT
                 }
 
                 {
-                    // Each paragraph is appended by rewriting the whole Text, so the new part is
-                    // always at the end.
-                    textRange.Text += isi + Environment.NewLine;
+                    // Each paragraph is appended with InsertAfter, so the new part is always at the
+                    // end and the parts before it keep their formatting.
+                    textRange.InsertAfter(isi + Environment.NewLine);
 
                     // The start of the new part is counted back from the end. For example, a total
                     // length of 20 after appending "abc" plus a two-character newline gives 20 - 3
@@ -175,7 +176,7 @@ namespace Quran_Elvitro_In_PPT
 
                 if (!string.IsNullOrEmpty(footnote))
                 {
-                    textRange.Text += footnote + Environment.NewLine;
+                    textRange.InsertAfter(footnote + Environment.NewLine);
 
                     int awal = textRange.Text.Length - footnote.Length - Environment.NewLine.Length;
                     dynamic rangeFN = textRange.Characters(awal, footnote.Length+1);

@@ -200,6 +200,19 @@ public class JobTests
     public void TranslationsWithServerStoppedListNothing()
     {
         var s = Ui.Run(() => new Started());
+        // A window closed while the server still holds its request leaves the next one working.
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var (accepted, closed) = (new ManualResetEventSlim(), new ManualResetEventSlim());
+        new Thread(() => { using (listener.AcceptTcpClient()) { accepted.Set(); closed.Wait(); } listener.Stop(); }) { IsBackground = true }.Start();
+        Environment.SetEnvironmentVariable("QURAN_ELVITRO_SERVER", $"http://localhost:{((IPEndPoint)listener.LocalEndpoint).Port}");
+        FormPilihBahasaTerjemahan early = null;
+        Ui.OnForm = f => early = early ?? f as FormPilihBahasaTerjemahan;
+        Ui.Post(() => s.Host.Press("BtnUpdateBahasa"));
+        Ui.WaitFor(() => early != null && accepted.IsSet);
+        Ui.Run(() => early.Close());
+        closed.Set();
+
         var form = OpenTranslations(s, "http://localhost:1");
         Assert.StartsWith("Tidak bisa terhubung ke server!", Ui.Run(() => form.Text));
         Assert.Empty(Ui.Get<ListView>(form, "listViewBahasa").Items);

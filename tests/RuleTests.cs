@@ -1,7 +1,9 @@
 /*
  * Tests of the rules the jobs rest on: the ribbon's verse-range and label rules, the language and
- * state managers, and LocalDBService's searches.
+ * state managers, and LocalDBService's searches and surah list.
  */
+using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using Quran_Elvitro_In_PPT;
@@ -79,6 +81,19 @@ public class RuleTests
         Assert.Equal("2. Al-Baqarah (5)", s.Text("ComboBoxSurah"));
         Ui.Run(() => TranslationStateManager.Instance.SetSurah(-1));
         Assert.Equal("2. Al-Baqarah (5)", s.Text("ComboBoxSurah"));
+    }
+
+    [Fact]
+    public void FreshMainFileTakesSurahList()
+    {
+        string path = Path.Combine(DataFixture.DataFolder, "quran.elvitro");
+        File.Delete(path);
+        new LocalDBService().SaveSurahList(new List<(int, string, string, int)> { (1, "Al-Fatihah", "الفاتحة", 7) });
+        using (var conn = new SQLiteConnection("Data Source=" + path))
+        {
+            conn.Open();
+            Assert.Equal("الفاتحة", new SQLiteCommand("SELECT NamaArab FROM Surah WHERE Id = 1", conn).ExecuteScalar());
+        }
     }
 
     [Fact]
