@@ -17,7 +17,7 @@ namespace Quran_Elvitro_In_PPT
         private readonly FlowLayoutPanel panelLetters;
         private readonly Button btnSpace;
         private readonly Button btnDelete;
-        private readonly Button btnEnter;
+        private readonly Button btnClear;
         private readonly Button btnSend;
         private System.ComponentModel.IContainer components = null;
         /// <summary>
@@ -112,15 +112,15 @@ namespace Quran_Elvitro_In_PPT
             };
             btnDelete.Click += (s, e) => DeleteChar();
 
-            // Tombol Enter
-            btnEnter = new Button
+            // Tombol Bersihkan
+            btnClear = new Button
             {
                 Text = "Bersihkan",
                 AutoSize = true,
                 Height = 50,
                 Width = 100
             };
-            btnEnter.Click += (s, e) => txtInput.Clear();
+            btnClear.Click += (s, e) => txtInput.Clear();
 
             // Tombol Kirim
             btnSend = new Button
@@ -133,7 +133,7 @@ namespace Quran_Elvitro_In_PPT
             btnSend.Click += (s, e) => SendToSearch();
 
             // AddRange keeps this order in the panel, so send comes first and space comes last.
-            panelSpesialKeys.Controls.AddRange(new Control[] { btnSend, btnEnter, btnDelete, btnSpace });
+            panelSpesialKeys.Controls.AddRange(new Control[] { btnSend, btnClear, btnDelete, btnSpace });
         }
 
         /// <summary>

@@ -4,7 +4,7 @@
  * fixed controls, adds a type selector and two bottom button panels, then fills the plain-letter
  * panel and shows it. Choosing a type swaps which panel is visible and rebuilds its buttons;
  * marked letters join each base letter to one vowel-mark character. Every button click calls
- * InsertChar, which rereads an embedded JSON list and fills the labels from the entry whose Arab
+ * ShowChar, which rereads an embedded JSON list and fills the labels from the entry whose Arab
  * field equals the clicked text.
  */
 using System;
@@ -25,7 +25,7 @@ namespace Quran_Elvitro_In_PPT
         private FlowLayoutPanel panelHurufDasar;
         private FlowLayoutPanel panelHurufBerharakat;
         /// <summary>
-        /// Its index picks the JSON resource in InsertChar, and its item text picks the mark in
+        /// Its index picks the JSON resource in ShowChar, and its item text picks the mark in
         /// PopulatePanelHarakat, so item order and wording must stay in step with both.
         /// </summary>
         private ComboBox comboJenisHuruf;
@@ -33,7 +33,7 @@ namespace Quran_Elvitro_In_PPT
         private Panel panelLetters;
         private Label lblDeskripsi;
         private Label lblArab;
-        private Button button1;
+        private Button btnSisipkan;
         private TableLayoutPanel tableLayoutPanel1;
         private Label lblLatin;
         private Label lblChar;
@@ -60,7 +60,7 @@ namespace Quran_Elvitro_In_PPT
         /// match; for a marked letter ch is base plus mark, e.g. "ب" plus fathah gives "بَ", so the
         /// JSON Arab field must hold that same two-character string.
         /// </summary>
-        private void InsertChar(string ch)
+        private void ShowChar(string ch)
         {
             // Build resource name based on selected letter type
             string resourceName;
@@ -239,7 +239,7 @@ namespace Quran_Elvitro_In_PPT
                 // own kombinasi.
                 btn.Click += (s, e) =>
                 {
-                    InsertChar(kombinasi);
+                    ShowChar(kombinasi);
                 };
 
                 panelHurufBerharakat.Controls.Add(btn);
@@ -250,7 +250,7 @@ namespace Quran_Elvitro_In_PPT
         /// Puts the letter now shown in lblChar on the active slide as one text box in the sign
         /// font, the way SlideInsertAyah adds its boxes.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnSisipkan_Click(object sender, EventArgs e)
         {
             if (Globals.ThisAddIn.Application.Presentations.Count == 0 || Globals.ThisAddIn.Application.ActivePresentation == null)
             {
@@ -286,7 +286,7 @@ namespace Quran_Elvitro_In_PPT
                     Font = new Font("Calibri", 15, FontStyle.Bold),
                     AutoSize = true
                 };
-                btn.Click += (s, e) => { InsertChar(ch); };
+                btn.Click += (s, e) => { ShowChar(ch); };
                 panelHurufDasar.Controls.Add(btn);
             }
         }
@@ -311,7 +311,7 @@ namespace Quran_Elvitro_In_PPT
             this.panelLetters = new Panel();
             this.lblDeskripsi = new Label();
             this.lblArab = new Label();
-            this.button1 = new Button();
+            this.btnSisipkan = new Button();
             this.tableLayoutPanel1 = new TableLayoutPanel();
             this.lblChar = new Label();
             this.lblLatin = new Label();
@@ -348,16 +348,16 @@ namespace Quran_Elvitro_In_PPT
             this.lblArab.TextAlign = ContentAlignment.MiddleCenter;
             this.lblArab.UseMnemonic = false;
             // 
-            // button1
+            // btnSisipkan
             // 
-            this.button1.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Location = new Point(650, 438);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(221, 65);
-            this.button1.TabIndex = 5;
-            this.button1.Text = "Sisipkan Ke Slide";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new EventHandler(this.button1_Click);
+            this.btnSisipkan.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.btnSisipkan.Location = new Point(650, 438);
+            this.btnSisipkan.Name = "btnSisipkan";
+            this.btnSisipkan.Size = new Size(221, 65);
+            this.btnSisipkan.TabIndex = 5;
+            this.btnSisipkan.Text = "Sisipkan Ke Slide";
+            this.btnSisipkan.UseVisualStyleBackColor = true;
+            this.btnSisipkan.Click += new EventHandler(this.btnSisipkan_Click);
             // 
             // tableLayoutPanel1
             // 
@@ -407,7 +407,7 @@ namespace Quran_Elvitro_In_PPT
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(898, 686);
             this.Controls.Add(this.tableLayoutPanel1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnSisipkan);
             this.Controls.Add(this.lblDeskripsi);
             this.Controls.Add(this.panelLetters);
             this.Name = "FormMushafIsyarat";

@@ -272,7 +272,7 @@ namespace Quran_Elvitro_In_PPT
                 string url = $"{serverUrl}/tarajim/pilihan/{kode}.ayt";
                 // This is the same dataFolder\terjemahan\<code>.ayt path that the verify, cleanup
                 // and delete code check for.
-                string tempPath = Path.Combine(dataFolder, "terjemahan", $"{kode}.ayt");
+                string targetPath = Path.Combine(dataFolder, "terjemahan", $"{kode}.ayt");
 
                 // Shows how many files are already done, so the first message reads 0 of total.
                 labelProgress.Text = $"Mengunduh {(progressBar.Value)} dari {total} ...";
@@ -280,7 +280,7 @@ namespace Quran_Elvitro_In_PPT
 
                 // A false result means a message box has already been shown, and the loop simply
                 // moves on to the next item.
-                bool hasil = await DownloadFileTerjemahAsync(url, tempPath, nama);
+                bool hasil = await DownloadFileTerjemahAsync(url, targetPath, nama);
                 if (hasil)
                 {
                     bahasaBaru[kode] = nama;
@@ -317,14 +317,14 @@ namespace Quran_Elvitro_In_PPT
         /// </summary>
         private async Task<bool> DownloadFileTerjemahAsync(string url, string path, string nama)
         {
-            WebClient myWebClient = new WebClient();
+            WebClient webClient = new WebClient();
 
             try
             {
-                myWebClient.Credentials = new NetworkCredential(username, password);
+                webClient.Credentials = new NetworkCredential(username, password);
                 // WebClient writes straight to the target path, replacing any existing file with
                 // that name.
-                await myWebClient.DownloadFileTaskAsync(new Uri(url), path);
+                await webClient.DownloadFileTaskAsync(new Uri(url), path);
                 return true;
             }
 
@@ -602,8 +602,8 @@ namespace Quran_Elvitro_In_PPT
 
             if (dihapus.Count > 0)
             {
-                string waktu = $"[{DateTime.Now:yyyy-MM-dd HH:mm:ss}] Entri bahasa dihapus karena file tidak ditemukan:\n" + string.Join(", ", dihapus);
-                File.AppendAllText(logPath, waktu + Environment.NewLine);
+                string log = $"[{DateTime.Now:yyyy-MM-dd HH:mm:ss}] Entri bahasa dihapus karena file tidak ditemukan:\n" + string.Join(", ", dihapus);
+                File.AppendAllText(logPath, log + Environment.NewLine);
 
                 MessageBox.Show(
                     "Entri berikut dihapus dari bahasa.json karena file .ayt tidak ditemukan:\n" +

@@ -29,7 +29,7 @@ namespace Quran_Elvitro_In_PPT
         private readonly TranslationLanguageManager languageManager = new TranslationLanguageManager();
         public LocalDBService()
         {
-            // Folder khusus aplikasi (C:\ProgramData\NamaAplikasiKamu)
+            // Folder khusus aplikasi (C:\ProgramData\QuranElvitroAddIns)
             string folderPath = Path.Combine(
                 Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                 "QuranElvitroAddIns"
@@ -285,11 +285,11 @@ namespace Quran_Elvitro_In_PPT
         {
             List<AyatResult> listResult = new List<AyatResult>();
 
-            string pathDb = Path.Combine(
+            string folderTerjemahan = Path.Combine(
                 Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                 "QuranElvitroAddIns/terjemahan");
 
-            string translationDbPath = Path.Combine(pathDb, bahasa + ".ayt");
+            string translationDbPath = Path.Combine(folderTerjemahan, bahasa + ".ayt");
 
             // pola regex
             string pattern = System.Text.RegularExpressions.Regex.IsMatch(keyWord, @"^\w+$")

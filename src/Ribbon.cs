@@ -638,7 +638,7 @@ namespace Quran_Elvitro_In_PPT
             var namaFile = "panduan_baca_mushaf_isyarat.pdf";
             TampilkanPDF(namaFile, "Panduan Membaca Mushaf Al-Qur'an Isyarat");
         }
-        public void ShowFormIsyarat(IRibbonControl control)
+        public void OnPedomanIsyaratClick(IRibbonControl control)
         {
             var namaFile = "pedoman_baca_mushaf_isyarat.pdf";
             TampilkanPDF(namaFile, "Pedoman Membaca Mushaf Al-Qur'an Isyarat");

@@ -39,19 +39,19 @@ namespace Quran_Elvitro_In_PPT
             // The language list comes from bahasa.json in a QuranElvitroAddIns folder under the
             // machine-wide application data directory. When the file is absent the manager stays
             // empty, the combo box gets no items and no language is preselected.
-            var userFolder = Path.Combine(
+            var dataFolder = Path.Combine(
         Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
         "QuranElvitroAddIns");
 
-            string jsonPath = Path.Combine(userFolder, "bahasa.json");
+            string jsonPath = Path.Combine(dataFolder, "bahasa.json");
 
-            var t = new ToolTip();
-            t.SetToolTip(BtKeyboardArabic, "Klik untuk menampilkan keyboard huruf Arab");
-            t.SetToolTip(RbTextAyat, "Klik untuk pencarian berdasarkan ayat");
-            t.SetToolTip(RbTextTerjemah, "Klik untuk pencarian berdasarkan terjemah");
-            t.SetToolTip(comboBoxTerjemah, "Pilih bahasa untuk pencarian berdasarkan terjemah");
-            t.SetToolTip(BtSearch, "Klik untuk memulai pencarian");
-            t.SetToolTip(TbKeyWord, "Ketik kata yang akan dicari atau gunakan keyboard Arab untuk teks ayat");
+            var toolTip = new ToolTip();
+            toolTip.SetToolTip(BtKeyboardArabic, "Klik untuk menampilkan keyboard huruf Arab");
+            toolTip.SetToolTip(RbTextAyat, "Klik untuk pencarian berdasarkan ayat");
+            toolTip.SetToolTip(RbTextTerjemah, "Klik untuk pencarian berdasarkan terjemah");
+            toolTip.SetToolTip(comboBoxTerjemah, "Pilih bahasa untuk pencarian berdasarkan terjemah");
+            toolTip.SetToolTip(BtSearch, "Klik untuk memulai pencarian");
+            toolTip.SetToolTip(TbKeyWord, "Ketik kata yang akan dicari atau gunakan keyboard Arab untuk teks ayat");
 
             languageManager = new TranslationLanguageManager();
             languageManager.LoadFromJson(jsonPath);

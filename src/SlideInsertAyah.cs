@@ -276,14 +276,14 @@ namespace Quran_Elvitro_In_PPT
 
 
                 // Kotak teks huruf ARAB Berisyarat
-                var ShapeArabBersyarat = slide.Shapes.AddTextbox(
+                var shapeArabBerisyarat = slide.Shapes.AddTextbox(
                  Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 800, 100, 150, 50);
                 // The same letter appears at the right in the plain Arabic font, for comparison
                 // with the sign form.
-                ShapeArabBersyarat.TextFrame.TextRange.Text = huruf.Arab;
-                ShapeArabBersyarat.TextFrame.TextRange.Font.NameComplexScript = namaFontHuruf;
-                ShapeArabBersyarat.TextFrame.TextRange.Font.Size = 42;
-                ShapeArabBersyarat.TextFrame.TextRange.Font.Bold = Microsoft.Office.Core.MsoTriState.msoTrue;
+                shapeArabBerisyarat.TextFrame.TextRange.Text = huruf.Arab;
+                shapeArabBerisyarat.TextFrame.TextRange.Font.NameComplexScript = namaFontHuruf;
+                shapeArabBerisyarat.TextFrame.TextRange.Font.Size = 42;
+                shapeArabBerisyarat.TextFrame.TextRange.Font.Bold = Microsoft.Office.Core.MsoTriState.msoTrue;
             }
 
 

@@ -251,7 +251,7 @@ public class JobTests
         });
         Assert.Equal("Ba Fathah", Ui.Get<Label>(form, "lblLatin").Text);
         Assert.Equal("بَ", Ui.Get<Label>(form, "lblArab").Text);
-        Ui.Run(() => Ui.Click(Ui.Get<Button>(form, "button1")));
+        Ui.Run(() => Ui.Click(Ui.Get<Button>(form, "btnSisipkan")));
         var box = s.Slide.Shapes.Single().TextFrame.TextRange;
         Assert.Equal("بَ", box.Text);
         Assert.Equal("LPMQ MSI ISYARAT", box.Font.NameComplexScript);
