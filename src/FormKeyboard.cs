@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace Quran_Elvitro_In_PPT
 {
-    public class FormKeyboard : System.Windows.Forms.Form
+    public class FormKeyboard : Form
     {
         private readonly TextBox txtInput;
         private readonly FlowLayoutPanel panelLetters;
@@ -28,7 +28,7 @@ namespace Quran_Elvitro_In_PPT
 
         public FormKeyboard()
         {
-            Size = new System.Drawing.Size(878, 440);
+            Size = new Size(878, 440);
             Text = "Keyboard Huruf Arab";
             MaximizeBox = false;
             MinimizeBox = false;
@@ -42,9 +42,9 @@ namespace Quran_Elvitro_In_PPT
 
             panelLetters = new FlowLayoutPanel
             {
-                Dock = System.Windows.Forms.DockStyle.Top,
+                Dock = DockStyle.Top,
                 AutoSize = true,
-                FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft
+                FlowDirection = FlowDirection.RightToLeft
             };
             // Letter buttons flow right to left, so the first letter in the array sits at the
             // right edge, as Arabic is read.
@@ -56,7 +56,7 @@ namespace Quran_Elvitro_In_PPT
                 var btn = new Button
                 {
                     Text = ch,
-                    Font = new System.Drawing.Font("Calibri", 15, System.Drawing.FontStyle.Bold),
+                    Font = new Font("Calibri", 15, FontStyle.Bold),
                     AutoSize = true
                 };
                 // Each iteration of the foreach gets a fresh ch, so each button inserts its own
@@ -68,16 +68,16 @@ namespace Quran_Elvitro_In_PPT
 
             // A 6-pixel spacer that separates the letter panel from the input box once both are
             // docked to the top.
-            Panel panelSpasi = new System.Windows.Forms.Panel { Height = 6, Dock = System.Windows.Forms.DockStyle.Top };
+            Panel panelSpasi = new Panel { Height = 6, Dock = DockStyle.Top };
             
 
             txtInput = new TextBox
             {
-                RightToLeft = System.Windows.Forms.RightToLeft.Yes,
-                Dock = System.Windows.Forms.DockStyle.Top,
+                RightToLeft = RightToLeft.Yes,
+                Dock = DockStyle.Top,
                 Height = 40,
                 BackColor = Color.AliceBlue,
-                Font = new System.Drawing.Font("LPMQ Isep Misbah", 16)
+                Font = new Font("LPMQ Isep Misbah", 16)
             };
             // Top-docked controls stack from the last one added, so the spacer goes in before the
             // input box to land between it and the letters.
@@ -86,9 +86,9 @@ namespace Quran_Elvitro_In_PPT
 
             FlowLayoutPanel panelSpesialKeys = new FlowLayoutPanel
             {
-                Dock = System.Windows.Forms.DockStyle.Right,
+                Dock = DockStyle.Right,
                 AutoSize = true,
-                Font = new System.Drawing.Font("Microsoft Sans Serif", 10, System.Drawing.FontStyle.Bold)
+                Font = new Font("Microsoft Sans Serif", 10, FontStyle.Bold)
             };
             Controls.Add(panelSpesialKeys);
 

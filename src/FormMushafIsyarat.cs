@@ -93,7 +93,7 @@ namespace Quran_Elvitro_In_PPT
             // Replaces the 66-point font set in InitializeComponent with 52 points on each click,
             // and disposes the font it replaces.
             var oldFont = lblChar.Font;
-            lblChar.Font = new System.Drawing.Font("LPMQ MSI ISYARAT", 52f);
+            lblChar.Font = new Font("LPMQ MSI ISYARAT", 52f);
             oldFont.Dispose();
             lblArab.Text = hurufData?.Arab == null ? "" : hurufData.Arab;
             lblLatin.Text = hurufData?.Huruf == null ? "" : hurufData.Huruf;

@@ -44,11 +44,11 @@ namespace Quran_Elvitro_In_PPT
 
             // The table is created only when the file is newly made; an existing file is left
             // untouched.
-            if (!System.IO.File.Exists(_dbPath))
+            if (!File.Exists(_dbPath))
             {
                 // The handle from File.Create is released at once, so that SQLite can open the
                 // file next.
-                using (System.IO.File.Create(_dbPath)) { }
+                using (File.Create(_dbPath)) { }
 
                 using var conn = GetConnection();
                 conn.Open();

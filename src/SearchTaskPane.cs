@@ -297,7 +297,7 @@ namespace Quran_Elvitro_In_PPT
         /// </summary>
         private static string FoldArabic(string input, out List<int> indexMap, bool removeTatweel = true)
         {
-            var sb = new System.Text.StringBuilder(input.Length);
+            var sb = new StringBuilder(input.Length);
             indexMap = new List<int>(input.Length);
 
             for (int i = 0; i < input.Length; i++)

@@ -69,7 +69,7 @@ namespace Quran_Elvitro_In_PPT
                         shape.TextFrame.TextRange.Font.BaselineOffset = -0.1;
 
 
-                        shape.Fill.ForeColor.RGB = System.Drawing.ColorTranslator.ToOle(Color.FromArgb(229, 240, 199)); // warna naskah
+                        shape.Fill.ForeColor.RGB = ColorTranslator.ToOle(Color.FromArgb(229, 240, 199)); // warna naskah
                         // A transparency of 0.98 leaves the pale fill almost invisible.
                         shape.Fill.Transparency = 0.98f;
 
@@ -183,7 +183,7 @@ namespace Quran_Elvitro_In_PPT
                     // Footnotes are four points smaller than the main text, so fontSize must be
                     // above 4 to give a positive size.
                     rangeFN.Font.Size = fontSize - 4;
-                    rangeFN.Font.Italic = Microsoft.Office.Core.MsoTriState.msoTrue;
+                    rangeFN.Font.Italic = MsoTriState.msoTrue;
                     rangeFN.Font.Color.RGB = ColorTranslator.ToOle(Color.Gray);
                 }
             }
@@ -191,7 +191,7 @@ namespace Quran_Elvitro_In_PPT
             // Alignment and the bullet setting are applied once to the whole range, after all
             // paragraphs are in place.
             textRange.ParagraphFormat.Alignment = PpParagraphAlignment.ppAlignLeft;
-            textRange.ParagraphFormat.Bullet.Type = Microsoft.Office.Interop.PowerPoint.PpBulletType.ppBulletNone;
+            textRange.ParagraphFormat.Bullet.Type = PpBulletType.ppBulletNone;
         }
 
 
@@ -203,7 +203,7 @@ namespace Quran_Elvitro_In_PPT
 
             // The data file is read from QuranElvitroAddIns\msisyarat.json under the machine-wide
             // application data folder.
-            string filePathIsyarat = Path.Combine(@Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "QuranElvitroAddIns"), "msisyarat.json");
+            string filePathIsyarat = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "QuranElvitroAddIns"), "msisyarat.json");
 
             // If the file is missing, the method shows a message and stops before any slide is
             // created.
@@ -227,22 +227,22 @@ namespace Quran_Elvitro_In_PPT
             {
                 // Using index Count + 1 appends the new slide after the last slide, so the slides
                 // follow the order of the file.
-                var slide = pres.Slides.Add(pres.Slides.Count + 1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
+                var slide = pres.Slides.Add(pres.Slides.Count + 1, PpSlideLayout.ppLayoutBlank);
 
 
                 // Kotak teks huruf LATIN
                 var shapeLatin = slide.Shapes.AddTextbox(
-                 Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 50, 100, 175, 50);
+                 MsoTextOrientation.msoTextOrientationHorizontal, 50, 100, 175, 50);
                 // The Latin name of the letter is shown upper-cased in bold at the top left.
                 shapeLatin.TextFrame.TextRange.Text = huruf.Huruf.ToUpper();
                 shapeLatin.TextFrame.TextRange.Font.Size = 28;
-                shapeLatin.TextFrame.TextRange.Font.Bold = Microsoft.Office.Core.MsoTriState.msoTrue;
+                shapeLatin.TextFrame.TextRange.Font.Bold = MsoTriState.msoTrue;
 
 
 
                 // Kotak teks huruf ARAB
                 var shapeArab = slide.Shapes.AddTextbox(
-                 Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 450, 80, 140, 250);
+                 MsoTextOrientation.msoTextOrientationHorizontal, 450, 80, 140, 250);
                 // The letter is drawn large in the sign font, lowered by three tenths of its size.
                 shapeArab.TextFrame.TextRange.Text = huruf.Arab;
                 shapeArab.TextFrame.TextRange.Font.NameComplexScript = namaFontIsyarat;
@@ -250,26 +250,26 @@ namespace Quran_Elvitro_In_PPT
                 shapeArab.TextFrame.TextRange.Font.BaselineOffset = -0.3f;
                 // The box resizes to fit the 100-point glyph instead of keeping its set 140 by 250
                 // size.
-                shapeArab.TextFrame.AutoSize = Microsoft.Office.Interop.PowerPoint.PpAutoSize.ppAutoSizeShapeToFitText;
+                shapeArab.TextFrame.AutoSize = PpAutoSize.ppAutoSizeShapeToFitText;
 
 
                 // Kotak teks Penjelasan huruf
                 var shapeDeskripsi = slide.Shapes.AddTextbox(
-                                  Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 150, 350, 700, 200);
+                                  MsoTextOrientation.msoTextOrientationHorizontal, 150, 350, 700, 200);
                 shapeDeskripsi.TextFrame.TextRange.Text = huruf.Deskripsi;
                 shapeDeskripsi.TextFrame.TextRange.Font.Size = 18;
 
 
                 // Kotak teks link huruf
                 var shapeLinkText = slide.Shapes.AddTextbox(
-                 Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 300, 430, 600, 50);
+                 MsoTextOrientation.msoTextOrientationHorizontal, 300, 430, 600, 50);
                 var tr = shapeLinkText.TextFrame.TextRange;
                 tr.Text = "Lihat video isyarat huruf ini";
                 tr.Font.Size = 18;
-                tr.Font.Underline = Microsoft.Office.Core.MsoTriState.msoTrue;
+                tr.Font.Underline = MsoTriState.msoTrue;
                 tr.Font.Color.RGB = ColorTranslator.ToOle(Color.Blue);
                 // Clicking this text during a slide show opens the entry's link.
-                tr.ActionSettings[Microsoft.Office.Interop.PowerPoint.PpMouseActivation.ppMouseClick]
+                tr.ActionSettings[PpMouseActivation.ppMouseClick]
                   .Hyperlink.Address = huruf.link;
 
 
@@ -277,13 +277,13 @@ namespace Quran_Elvitro_In_PPT
 
                 // Kotak teks huruf ARAB Berisyarat
                 var shapeArabBerisyarat = slide.Shapes.AddTextbox(
-                 Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 800, 100, 150, 50);
+                 MsoTextOrientation.msoTextOrientationHorizontal, 800, 100, 150, 50);
                 // The same letter appears at the right in the plain Arabic font, for comparison
                 // with the sign form.
                 shapeArabBerisyarat.TextFrame.TextRange.Text = huruf.Arab;
                 shapeArabBerisyarat.TextFrame.TextRange.Font.NameComplexScript = namaFontHuruf;
                 shapeArabBerisyarat.TextFrame.TextRange.Font.Size = 42;
-                shapeArabBerisyarat.TextFrame.TextRange.Font.Bold = Microsoft.Office.Core.MsoTriState.msoTrue;
+                shapeArabBerisyarat.TextFrame.TextRange.Font.Bold = MsoTriState.msoTrue;
             }
 
 
