@@ -98,7 +98,6 @@ namespace Quran_Elvitro_In_PPT
 
         public FormPilihBahasaTerjemahan()
         {
-            _ = Globals.Ribbons;
             InitializeComponent();
             this.StartPosition = FormStartPosition.CenterScreen;
 
@@ -275,7 +274,7 @@ namespace Quran_Elvitro_In_PPT
                 string targetPath = Path.Combine(dataFolder, "terjemahan", $"{kode}.ayt");
 
                 // Shows how many files are already done, so the first message reads 0 of total.
-                labelProgress.Text = $"Mengunduh {(progressBar.Value)} dari {total} ...";
+                labelProgress.Text = $"Mengunduh {progressBar.Value} dari {total} ...";
                 Application.DoEvents(); // supaya UI update
 
                 // A false result means a message box has already been shown, and the loop simply
@@ -466,8 +465,8 @@ namespace Quran_Elvitro_In_PPT
 
                     // The row stays in the list. Its gray ForeColor is what
                     // ListViewBahasaTerpasang_ItemChecked checks to refuse re-checking it.
-                    item.ForeColor = System.Drawing.Color.Gray;
-                    item.BackColor = System.Drawing.Color.LightGray;
+                    item.ForeColor = Color.Gray;
+                    item.BackColor = Color.LightGray;
                     item.Checked = false;
                 }
                 catch (Exception ex)
@@ -498,7 +497,7 @@ namespace Quran_Elvitro_In_PPT
         /// </summary>
         private void ListViewBahasaTerpasang_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
-            if (e.Item.ForeColor == System.Drawing.Color.Gray)
+            if (e.Item.ForeColor == Color.Gray)
                 e.Item.Checked = false;
             
             BtnHapusBahasa.Enabled = listViewBahasaTerpasang.CheckedItems.Count > 0;
@@ -508,7 +507,7 @@ namespace Quran_Elvitro_In_PPT
         {
             foreach (ListViewItem item in listViewBahasaTerpasang.SelectedItems)
             {
-                if (item.ForeColor == System.Drawing.Color.Gray)
+                if (item.ForeColor == Color.Gray)
                     item.Selected = false; // Batalkan pilihan visual
             }
         }

@@ -8,11 +8,6 @@ namespace Quran_Elvitro_In_PPT
         public string Huruf { get; set; }
         public string Arab { get; set; }
         public string Deskripsi { get; set; }
-
-        private string link1;
-        public string link {
-            get => link1;
-            set => link1 = value;
-        }
+        public string link { get; set; }
     }
 }

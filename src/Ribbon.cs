@@ -314,7 +314,7 @@ namespace Quran_Elvitro_In_PPT
             if (_selectedAyatTo < _selectedAyatFrom || _selectedAyatTo > maxTo)
             {
                 MessageBox.Show(
-                        $"Karena keterbatasan area pada slide, maksimal hanya bisa memilih 4 ayat.\n" +
+                        "Karena keterbatasan area pada slide, maksimal hanya bisa memilih 4 ayat.\n" +
                         $"Dari ayat {_selectedAyatFrom} sampai {maxTo}.",
                         "Batas Pilihan",
                         MessageBoxButtons.OK,
@@ -360,7 +360,7 @@ namespace Quran_Elvitro_In_PPT
                         // verse, using the fields GetText last filled.
                         if (i == 0)
                         {
-                            translationText.AppendLine($"QS. " + _namaSurah + "/" + _noSurah);
+                            translationText.AppendLine("QS. " + _namaSurah + "/" + _noSurah);
                         }
                         translationText.AppendLine($"{i + from}. {terjemahanList[i].Item1}");
                         if (!string.IsNullOrWhiteSpace(terjemahanList[i].Item2))
@@ -451,8 +451,7 @@ namespace Quran_Elvitro_In_PPT
                     // Counts the verses from "from" to the end: with 7 verses and from 3, index is
                     // 2 and 5 items remain (3 to 7). An unknown surah gives 0.
                     int index = (_selectedAyatFrom > 0 ? _selectedAyatFrom - 1 : 0);
-                    int remaining = ke.JumlahAyat - index;
-                    return remaining;
+                    return ke.JumlahAyat - index;
                 case "ComboTerjemahan":
                     return languageManager.Count;
 
@@ -514,13 +513,13 @@ namespace Quran_Elvitro_In_PPT
                     return surahs[index].SurahId.ToString();
 
                 case "ComboBoxDariAyat":
-                    return ((index + 1)).ToString();
+                    return (index + 1).ToString();
 
                 case "ComboBoxKeAyat":
-                    return (((_selectedAyatFrom <= 0 ? 1 : _selectedAyatFrom)) + index).ToString();
+                    return ((_selectedAyatFrom <= 0 ? 1 : _selectedAyatFrom) + index).ToString();
 
                 case "ComboTerjemahan":
-                    return bahasa[index].ToString();
+                    return bahasa[index];
                 case "ComboFontSize":
                     return fonSize[index].ToString();
                 case "ComboFontSizeTerjemahan":

@@ -2,10 +2,9 @@
  * The add-in's entry point, as the host loads it: the host hands in its Application, asks for the
  * ribbon through CreateRibbonExtensibilityObject and then calls ThisAddIn_Startup, which creates
  * the two task panes, hidden until the ribbon's toggles show them. Globals gives every other file
- * the running add-in and the ribbons it handed out.
+ * the running add-in.
  */
 using System;
-using System.Collections.Generic;
 using Microsoft.Office.Core;
 using Microsoft.Office.Tools;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
@@ -34,15 +33,12 @@ namespace Quran_Elvitro_In_PPT
 
         public IRibbonExtensibility CreateRibbonExtensibilityObject()
         {
-            var ribbon = new Ribbon();
-            Globals.Ribbons.Add(ribbon);
-            return ribbon;
+            return new Ribbon();
         }
     }
 
     public static class Globals
     {
         public static ThisAddIn ThisAddIn { get; set; }
-        public static List<Ribbon> Ribbons { get; } = new List<Ribbon>();
     }
 }

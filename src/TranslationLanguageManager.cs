@@ -89,14 +89,13 @@ namespace Quran_Elvitro_In_PPT
         public string ArabicNumber(string number)
         {
             string result = "";
-            string digits = number;
 
-            for (int i = 0; i < digits.Length; i++)
+            for (int i = 0; i < number.Length; i++)
             {
-                int digit = digits[i] - '0';
+                int digit = number[i] - '0';
                 // Each character is offset from '0' into the Extended Arabic-Indic digits starting
                 // at U+06F0, so "12" gives U+06F1 U+06F2.
-                result += ((char)(0x06F0 + digit)).ToString();
+                result += (char)(0x06F0 + digit);
             }
             return result;
         }
